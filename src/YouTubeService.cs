@@ -17,7 +17,7 @@ namespace YouTube.API
         /// <summary>
         /// Every method appends its query to this one endpoint, so a new host changes them all.
         /// </summary>
-        const String YOUTUBEAPIURL = "http://www.youtube.com/api2_rest";
+        static readonly String YOUTUBEAPIURL = Environment.GetEnvironmentVariable("YOUTUBEAPIURL") ?? "http://www.youtube.com/api2_rest";
 
         /// <summary>
         /// Obtain list of Video Details by specifying param Video ID
