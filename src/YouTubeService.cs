@@ -27,8 +27,8 @@ namespace YouTube.API
         /// <returns>The details of the video</returns>
         public YouTube.API.VideoDetails.UTResponse VideosGetDetails(string devId, string videoId)
         {
-            // Values go into the query unescaped, so an id with '&' or spaces changes the request.
-            string URL = string.Format("{0}?method={1}&dev_id={2}&video_id={3}", YOUTUBEAPIURL, "youtube.videos.get_details", devId, videoId);
+            // Values are URL-encoded, so an id with '&' or spaces stays one value.
+            string URL = string.Format("{0}?method={1}&dev_id={2}&video_id={3}", YOUTUBEAPIURL, "youtube.videos.get_details", WebUtility.UrlEncode(devId), WebUtility.UrlEncode(videoId));
 
             // GetResponse throws WebException on a transport failure or an HTTP error status,
             // before any parsing.
@@ -51,8 +51,8 @@ namespace YouTube.API
         //user/profile
         public YouTube.API.Users.UTResponse UserProfileGetDetails(string devId, string user)
         {
-            // The user name is placed raw in the query, like every other parameter here.
-            string URL = string.Format("{0}?method={1}&dev_id={2}&user={3}", YOUTUBEAPIURL, "youtube.users.get_profile", devId, user);
+            // The user name is URL-encoded in the query, like every other parameter here.
+            string URL = string.Format("{0}?method={1}&dev_id={2}&user={3}", YOUTUBEAPIURL, "youtube.users.get_profile", WebUtility.UrlEncode(devId), WebUtility.UrlEncode(user));
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(URL);
             YouTube.API.Users.UTResponse response;
@@ -73,7 +73,7 @@ namespace YouTube.API
         public YouTube.API.VideoList.UTResponse VideosListFeatured(string devId)
         {
             // Only the developer key is sent; the service decides which videos count as featured.
-            string URL = string.Format("{0}?method={1}&dev_id={2}", YOUTUBEAPIURL, "youtube.videos.list_featured", devId);
+            string URL = string.Format("{0}?method={1}&dev_id={2}", YOUTUBEAPIURL, "youtube.videos.list_featured", WebUtility.UrlEncode(devId));
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(URL);
             YouTube.API.VideoList.UTResponse response;
             using (HttpWebResponse httpResponse = (HttpWebResponse)request.GetResponse())
@@ -94,7 +94,7 @@ namespace YouTube.API
         public YouTube.API.VideoList.UTResponse VideosListFavoriteVideos(string devId, string userId)
         {
             // Sends the user as the user parameter, the same as the profile and friends calls.
-            string URL = string.Format("{0}?method={1}&dev_id={2}&user={3}", YOUTUBEAPIURL, "youtube.users.list_favorite_videos", devId, userId);
+            string URL = string.Format("{0}?method={1}&dev_id={2}&user={3}", YOUTUBEAPIURL, "youtube.users.list_favorite_videos", WebUtility.UrlEncode(devId), WebUtility.UrlEncode(userId));
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(URL);
             YouTube.API.VideoList.UTResponse response;
@@ -119,7 +119,7 @@ namespace YouTube.API
         {
             // Paging values are passed through unchecked; zero or negative numbers reach the
             // service as they are.
-            string URL = string.Format("{0}?method={1}&dev_id={2}&tag={3}&page={4}&per_page={5}", YOUTUBEAPIURL, "youtube.videos.list_by_tag", devId, chosenTag, pageIndex, pageSize);
+            string URL = string.Format("{0}?method={1}&dev_id={2}&tag={3}&page={4}&per_page={5}", YOUTUBEAPIURL, "youtube.videos.list_by_tag", WebUtility.UrlEncode(devId), WebUtility.UrlEncode(chosenTag), pageIndex, pageSize);
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(URL);
             YouTube.API.VideoList.UTResponse response;
             using (HttpWebResponse httpResponse = (HttpWebResponse)request.GetResponse())
@@ -141,7 +141,7 @@ namespace YouTube.API
         public YouTube.API.VideoList.UTResponse VideosGetVideoListByUser(string devId, string userId)
         {
             // Same request pattern as the other list calls; only the method name differs.
-            string URL = string.Format("{0}?method={1}&dev_id={2}&user={3}", YOUTUBEAPIURL, "youtube.videos.list_by_user", devId, userId);
+            string URL = string.Format("{0}?method={1}&dev_id={2}&user={3}", YOUTUBEAPIURL, "youtube.videos.list_by_user", WebUtility.UrlEncode(devId), WebUtility.UrlEncode(userId));
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(URL);
             YouTube.API.VideoList.UTResponse response;
             using (HttpWebResponse httpResponse = (HttpWebResponse)request.GetResponse())
@@ -162,7 +162,7 @@ namespace YouTube.API
         public YouTube.API.Friends.UTResponse FriendsGetByUser(string devId, string userId)
         {
             // A failed lookup comes back in error, with friend_list left null.
-            string URL = string.Format("{0}?method={1}&dev_id={2}&user={3}", YOUTUBEAPIURL, "youtube.users.list_friends", devId, userId);
+            string URL = string.Format("{0}?method={1}&dev_id={2}&user={3}", YOUTUBEAPIURL, "youtube.users.list_friends", WebUtility.UrlEncode(devId), WebUtility.UrlEncode(userId));
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(URL);
             YouTube.API.Friends.UTResponse response;
             

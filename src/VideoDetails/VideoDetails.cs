@@ -26,7 +26,7 @@ namespace YouTube.API.VideoDetails
         public int length_seconds;
 
         // Element Properties
-        [XmlElementAttribute("comment_list")]
+        [XmlArrayAttribute("comment_list"), XmlArrayItemAttribute("comment")]
         public Comment[] CommentList;
 
         [XmlElementAttribute("thumbnail_url")]

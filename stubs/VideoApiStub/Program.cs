@@ -43,10 +43,10 @@ XElement Answer(NameValueCollection query)
             var video = Video(query["video_id"]);
             return video != null
                 ? Ok(new XElement("video_details", Fields(video), Rating(video),
-                    video.Elements("comment").Select(c => new XElement("comment_list",
+                    new XElement("comment_list", video.Elements("comment").Select(c => new XElement("comment",
                         new XElement("author", (string?)c.Attribute("author")),
                         new XElement("text", c.Value),
-                        new XElement("time", (string?)c.Attribute("time")))),
+                        new XElement("time", (string?)c.Attribute("time"))))),
                     new XElement("thumbnail_url", Thumbnail(video))))
                 : Fail(4, "No video with that id");
         case "youtube.users.get_profile":

@@ -107,6 +107,7 @@ namespace YouTube.API.Tests
         {
             Assert.Equal(new[] { "v1", "v2" }, Ids(service.VideosListByTag(DevId, "birds", 1, 2)));
             Assert.Equal(new[] { "v4", "v5" }, Ids(service.VideosListByTag(DevId, "birds", 2, 2)));
+            Assert.Equal(new[] { "v5" }, Ids(service.VideosListByTag(DevId, "fish&chips", 1, 2)));
         }
 
         [Fact]
